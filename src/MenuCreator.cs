@@ -5,6 +5,9 @@ public class MenuCreator : MonoBehaviour
 {
     private int minutes;
     private int secondes;
+
+    // Unity calls Start as the Home scene begins; nothing else builds the menu.
+    void Start() => StartMenu();
 	
 	public virtual void StartMenu()
 	{
