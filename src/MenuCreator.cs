@@ -29,8 +29,7 @@ public class MenuCreator : MonoBehaviour
             // bx+4 and y = by-2.5.
             float y = by - (hauteurBT * Mathf.RoundToInt(i / nbColonnes));
             
-            GameObject Bt = null;
-            Bt = (GameObject)Instantiate(Resources.Load("BtContainer"), new Vector3(x, y, -5), Quaternion.identity);
+            GameObject Bt = (GameObject)Instantiate(Resources.Load("BtContainer"), new Vector3(x, y, -5), Quaternion.identity);
             
             // The page offset shifts the numbering, so page 10 yields levels 11 to 20. Level n
             // reads index n-1 of GameManager.levelTimes and levelStars.
@@ -67,17 +66,14 @@ public class MenuCreator : MonoBehaviour
             // must be set first.
             GameObject Btn = GameObject.Find(nameBtn +"/BtBase");
             Btn.name = nameBtn;
-            BtGUi BtGui = null;
-            BtGui = (BtGUi)Btn.GetComponent(typeof(BtGUi));
+            BtGUi BtGui = (BtGUi)Btn.GetComponent(typeof(BtGUi));
             BtGui.Param =""+nameLvl;
             
             GameObject Avatar = GameObject.Find(nameBtn +"/Stars/TP Sprite");
-            TPSprite TpSprite = null;
-            TpSprite = (TPSprite)Avatar.GetComponent(typeof(TPSprite));
+            TPSprite TpSprite = (TPSprite)Avatar.GetComponent(typeof(TPSprite));
 
-            int nbStar = 0;
             // The star value is stored as a string, and int.Parse throws if it is not numeric.
-            nbStar = int.Parse(GameManager.levelStars[(int)(nameLvl-1)]);
+            int nbStar = int.Parse(GameManager.levelStars[(int)(nameLvl-1)]);
             // Zero and one star both show frame 0.
             if (nbStar == 0) 
             {
